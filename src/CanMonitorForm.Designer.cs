@@ -1,0 +1,205 @@
+namespace CanMonitor
+{
+    partial class CanMonitorForm
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.lbCanSpeed = new System.Windows.Forms.Label();
+            this.cbxCanSpeed = new System.Windows.Forms.ComboBox();
+            this.lbCanAddr = new System.Windows.Forms.Label();
+            this.cbxCanAddr = new System.Windows.Forms.ComboBox();
+            this.btStart = new System.Windows.Forms.Button();
+            this.btStop = new System.Windows.Forms.Button();
+            this.tabControl1 = new System.Windows.Forms.TabControl();
+            this.tpTraffic = new System.Windows.Forms.TabPage();
+            this.lbxTraffic = new System.Windows.Forms.ListBox();
+            this.tbFrame = new System.Windows.Forms.TextBox();
+            this.btSend = new System.Windows.Forms.Button();
+            this.lbStatus = new System.Windows.Forms.Label();
+            this.tabControl1.SuspendLayout();
+            this.tpTraffic.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // lbCanSpeed
+            // 
+            this.lbCanSpeed.AutoSize = true;
+            this.lbCanSpeed.Location = new System.Drawing.Point(9, 15);
+            this.lbCanSpeed.Name = "lbCanSpeed";
+            this.lbCanSpeed.Size = new System.Drawing.Size(38, 13);
+            this.lbCanSpeed.TabIndex = 0;
+            this.lbCanSpeed.Text = "Speed";
+            // 
+            // cbxCanSpeed
+            // 
+            this.cbxCanSpeed.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbxCanSpeed.Location = new System.Drawing.Point(53, 12);
+            this.cbxCanSpeed.Name = "cbxCanSpeed";
+            this.cbxCanSpeed.Size = new System.Drawing.Size(90, 21);
+            this.cbxCanSpeed.TabIndex = 1;
+            // 
+            // lbCanAddr
+            // 
+            this.lbCanAddr.AutoSize = true;
+            this.lbCanAddr.Location = new System.Drawing.Point(152, 15);
+            this.lbCanAddr.Name = "lbCanAddr";
+            this.lbCanAddr.Size = new System.Drawing.Size(45, 13);
+            this.lbCanAddr.TabIndex = 2;
+            this.lbCanAddr.Text = "Address";
+            // 
+            // cbxCanAddr
+            // 
+            this.cbxCanAddr.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbxCanAddr.Location = new System.Drawing.Point(203, 12);
+            this.cbxCanAddr.Name = "cbxCanAddr";
+            this.cbxCanAddr.Size = new System.Drawing.Size(50, 21);
+            this.cbxCanAddr.TabIndex = 3;
+            // 
+            // btStart
+            // 
+            this.btStart.Location = new System.Drawing.Point(262, 11);
+            this.btStart.Name = "btStart";
+            this.btStart.Size = new System.Drawing.Size(75, 23);
+            this.btStart.TabIndex = 4;
+            this.btStart.Text = "Start";
+            this.btStart.UseVisualStyleBackColor = true;
+            this.btStart.Click += new System.EventHandler(this.btStart_Click);
+            // 
+            // btStop
+            // 
+            this.btStop.Location = new System.Drawing.Point(343, 11);
+            this.btStop.Name = "btStop";
+            this.btStop.Size = new System.Drawing.Size(75, 23);
+            this.btStop.TabIndex = 5;
+            this.btStop.Text = "Stop";
+            this.btStop.UseVisualStyleBackColor = true;
+            this.btStop.Click += new System.EventHandler(this.btStop_Click);
+            // 
+            // tabControl1
+            // 
+            this.tabControl1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+            | System.Windows.Forms.AnchorStyles.Left)
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.tabControl1.Controls.Add(this.tpTraffic);
+            this.tabControl1.Location = new System.Drawing.Point(12, 40);
+            this.tabControl1.Name = "tabControl1";
+            this.tabControl1.SelectedIndex = 0;
+            this.tabControl1.Size = new System.Drawing.Size(616, 364);
+            this.tabControl1.TabIndex = 6;
+            // 
+            // tpTraffic
+            // 
+            this.tpTraffic.Controls.Add(this.lbxTraffic);
+            this.tpTraffic.Location = new System.Drawing.Point(4, 22);
+            this.tpTraffic.Name = "tpTraffic";
+            this.tpTraffic.Padding = new System.Windows.Forms.Padding(3);
+            this.tpTraffic.Size = new System.Drawing.Size(608, 338);
+            this.tpTraffic.TabIndex = 0;
+            this.tpTraffic.Text = "Traffic";
+            this.tpTraffic.UseVisualStyleBackColor = true;
+            // 
+            // lbxTraffic
+            // 
+            this.lbxTraffic.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lbxTraffic.IntegralHeight = false;
+            this.lbxTraffic.Location = new System.Drawing.Point(3, 3);
+            this.lbxTraffic.Name = "lbxTraffic";
+            this.lbxTraffic.Size = new System.Drawing.Size(602, 332);
+            this.lbxTraffic.TabIndex = 0;
+            // 
+            // tbFrame
+            // 
+            this.tbFrame.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.tbFrame.Location = new System.Drawing.Point(12, 412);
+            this.tbFrame.Name = "tbFrame";
+            this.tbFrame.Size = new System.Drawing.Size(240, 20);
+            this.tbFrame.TabIndex = 7;
+            // 
+            // btSend
+            // 
+            this.btSend.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.btSend.Location = new System.Drawing.Point(258, 410);
+            this.btSend.Name = "btSend";
+            this.btSend.Size = new System.Drawing.Size(75, 23);
+            this.btSend.TabIndex = 8;
+            this.btSend.Text = "Send";
+            this.btSend.UseVisualStyleBackColor = true;
+            this.btSend.Click += new System.EventHandler(this.btSend_Click);
+            // 
+            // lbStatus
+            // 
+            this.lbStatus.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.lbStatus.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.lbStatus.Location = new System.Drawing.Point(0, 441);
+            this.lbStatus.Name = "lbStatus";
+            this.lbStatus.Size = new System.Drawing.Size(640, 19);
+            this.lbStatus.TabIndex = 9;
+            this.lbStatus.Text = "Idle";
+            // 
+            // CanMonitorForm
+            // 
+            this.AcceptButton = this.btSend;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(640, 460);
+            this.Controls.Add(this.lbStatus);
+            this.Controls.Add(this.btSend);
+            this.Controls.Add(this.tbFrame);
+            this.Controls.Add(this.tabControl1);
+            this.Controls.Add(this.btStop);
+            this.Controls.Add(this.btStart);
+            this.Controls.Add(this.cbxCanAddr);
+            this.Controls.Add(this.lbCanAddr);
+            this.Controls.Add(this.cbxCanSpeed);
+            this.Controls.Add(this.lbCanSpeed);
+            this.Name = "CanMonitorForm";
+            this.Text = "CAN Monitor";
+            this.Shown += new System.EventHandler(this.CanMonitorForm_Shown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CanMonitorForm_FormClosing);
+            this.tabControl1.ResumeLayout(false);
+            this.tpTraffic.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Label lbCanSpeed;
+        internal System.Windows.Forms.ComboBox cbxCanSpeed;
+        private System.Windows.Forms.Label lbCanAddr;
+        internal System.Windows.Forms.ComboBox cbxCanAddr;
+        internal System.Windows.Forms.Button btStart;
+        internal System.Windows.Forms.Button btStop;
+        internal System.Windows.Forms.TabControl tabControl1;
+        private System.Windows.Forms.TabPage tpTraffic;
+        internal System.Windows.Forms.ListBox lbxTraffic;
+        internal System.Windows.Forms.TextBox tbFrame;
+        internal System.Windows.Forms.Button btSend;
+        internal System.Windows.Forms.Label lbStatus;
+    }
+}
