@@ -1,0 +1,71 @@
+/*
+ * Starts the main window as the program does, on a bus file of its own, and pumps its messages
+ * until what a test waits for has happened.
+ */
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace CanMonitor.Tests
+{
+    static class Bus
+    {
+        /// <summary>
+        /// Every window stays referenced, so that no CCANmonitor finalizer shuts the shared channel
+        /// down in a later test.
+        /// </summary>
+        static readonly List<CanMonitorForm> opened = new List<CanMonitorForm>();
+
+        /// <summary>
+        /// The shipped bus file with extra lines after it (a later object line wins), written to a
+        /// new file so that the stand-in reads it afresh.
+        /// </summary>
+        public static CanMonitorForm Start(params string[] extraLines)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "bus-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllLines(file, File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "bus.txt")).Concat(extraLines));
+            Environment.SetEnvironmentVariable("PCAN_STUB_BUS", file);
+            CanMonitorForm form = new CanMonitorForm();
+            opened.Add(form);
+            form.Show();
+            Until(() => form.lbStatus.Text.StartsWith("Running"));
+            return form;
+        }
+
+        public static void Until(Func<bool> condition)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!condition() && sw.ElapsedMilliseconds < 5000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(condition());
+        }
+
+        /// <summary>
+        /// Pumps for a while, for checking that something does not happen.
+        /// </summary>
+        public static void Wait(int ms)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (sw.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        public static List<string> Traffic(CanMonitorForm form)
+        {
+            return form.lbxTraffic.Items.Cast<string>().ToList();
+        }
+    }
+}
