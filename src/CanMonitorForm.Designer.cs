@@ -28,6 +28,7 @@ namespace CanMonitor
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.lbCanSpeed = new System.Windows.Forms.Label();
             this.cbxCanSpeed = new System.Windows.Forms.ComboBox();
             this.lbCanAddr = new System.Windows.Forms.Label();
@@ -40,6 +41,20 @@ namespace CanMonitor
             this.tbFrame = new System.Windows.Forms.TextBox();
             this.btSend = new System.Windows.Forms.Button();
             this.lbStatus = new System.Windows.Forms.Label();
+            this.cbNodeGuard = new System.Windows.Forms.CheckBox();
+            this.lbSubAddr = new System.Windows.Forms.Label();
+            this.nudSubAddr = new System.Windows.Forms.NumericUpDown();
+            this.lbWeight = new System.Windows.Forms.Label();
+            this.tbWeight = new System.Windows.Forms.TextBox();
+            this.lbGrossNet = new System.Windows.Forms.Label();
+            this.lbQualifier = new System.Windows.Forms.Label();
+            this.tbQualifier = new System.Windows.Forms.TextBox();
+            this.lbMaxMin = new System.Windows.Forms.Label();
+            this.tbMaxMin = new System.Windows.Forms.TextBox();
+            this.ldmScanPanel1 = new LdmScanPanel();
+            this.lbComms = new System.Windows.Forms.Label();
+            this.healthTimer = new System.Windows.Forms.Timer(this.components);
+            ((System.ComponentModel.ISupportInitialize)(this.nudSubAddr)).BeginInit();
             this.tabControl1.SuspendLayout();
             this.tpTraffic.SuspendLayout();
             this.SuspendLayout();
@@ -98,16 +113,130 @@ namespace CanMonitor
             this.btStop.UseVisualStyleBackColor = true;
             this.btStop.Click += new System.EventHandler(this.btStop_Click);
             // 
+            // cbNodeGuard
+            // 
+            this.cbNodeGuard.AutoSize = true;
+            this.cbNodeGuard.Location = new System.Drawing.Point(428, 14);
+            this.cbNodeGuard.Name = "cbNodeGuard";
+            this.cbNodeGuard.Size = new System.Drawing.Size(84, 17);
+            this.cbNodeGuard.TabIndex = 10;
+            this.cbNodeGuard.Text = "Node guard";
+            this.cbNodeGuard.UseVisualStyleBackColor = true;
+            this.cbNodeGuard.CheckedChanged += new System.EventHandler(this.cbNodeGuard_CheckedChanged);
+            // 
+            // lbSubAddr
+            // 
+            this.lbSubAddr.AutoSize = true;
+            this.lbSubAddr.Location = new System.Drawing.Point(9, 46);
+            this.lbSubAddr.Name = "lbSubAddr";
+            this.lbSubAddr.Size = new System.Drawing.Size(26, 13);
+            this.lbSubAddr.TabIndex = 11;
+            this.lbSubAddr.Text = "Sub";
+            // 
+            // nudSubAddr
+            // 
+            this.nudSubAddr.Location = new System.Drawing.Point(53, 43);
+            this.nudSubAddr.Maximum = new decimal(new int[] {
+            255,
+            0,
+            0,
+            0});
+            this.nudSubAddr.Name = "nudSubAddr";
+            this.nudSubAddr.Size = new System.Drawing.Size(50, 20);
+            this.nudSubAddr.TabIndex = 12;
+            this.nudSubAddr.ValueChanged += new System.EventHandler(this.nudSubAddr_ValueChanged);
+            // 
+            // lbWeight
+            // 
+            this.lbWeight.AutoSize = true;
+            this.lbWeight.Location = new System.Drawing.Point(152, 46);
+            this.lbWeight.Name = "lbWeight";
+            this.lbWeight.Size = new System.Drawing.Size(41, 13);
+            this.lbWeight.TabIndex = 13;
+            this.lbWeight.Text = "Weight";
+            // 
+            // tbWeight
+            // 
+            this.tbWeight.Location = new System.Drawing.Point(203, 43);
+            this.tbWeight.Name = "tbWeight";
+            this.tbWeight.ReadOnly = true;
+            this.tbWeight.Size = new System.Drawing.Size(90, 20);
+            this.tbWeight.TabIndex = 14;
+            this.tbWeight.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // lbGrossNet
+            // 
+            this.lbGrossNet.AutoSize = true;
+            this.lbGrossNet.Location = new System.Drawing.Point(297, 46);
+            this.lbGrossNet.Name = "lbGrossNet";
+            this.lbGrossNet.Size = new System.Drawing.Size(34, 13);
+            this.lbGrossNet.TabIndex = 15;
+            // 
+            // lbQualifier
+            // 
+            this.lbQualifier.AutoSize = true;
+            this.lbQualifier.Location = new System.Drawing.Point(340, 46);
+            this.lbQualifier.Name = "lbQualifier";
+            this.lbQualifier.Size = new System.Drawing.Size(45, 13);
+            this.lbQualifier.TabIndex = 16;
+            this.lbQualifier.Text = "Qualifier";
+            // 
+            // tbQualifier
+            // 
+            this.tbQualifier.Location = new System.Drawing.Point(391, 43);
+            this.tbQualifier.Name = "tbQualifier";
+            this.tbQualifier.ReadOnly = true;
+            this.tbQualifier.Size = new System.Drawing.Size(45, 20);
+            this.tbQualifier.TabIndex = 17;
+            // 
+            // lbMaxMin
+            // 
+            this.lbMaxMin.AutoSize = true;
+            this.lbMaxMin.Location = new System.Drawing.Point(445, 46);
+            this.lbMaxMin.Name = "lbMaxMin";
+            this.lbMaxMin.Size = new System.Drawing.Size(52, 13);
+            this.lbMaxMin.TabIndex = 18;
+            this.lbMaxMin.Text = "Min,Max,N";
+            // 
+            // tbMaxMin
+            // 
+            this.tbMaxMin.Location = new System.Drawing.Point(508, 43);
+            this.tbMaxMin.Name = "tbMaxMin";
+            this.tbMaxMin.ReadOnly = true;
+            this.tbMaxMin.Size = new System.Drawing.Size(120, 20);
+            this.tbMaxMin.TabIndex = 19;
+            // 
+            // ldmScanPanel1
+            // 
+            this.ldmScanPanel1.Name = "ldmScanPanel1";
+            this.ldmScanPanel1.Text = "LDM";
+            this.ldmScanPanel1.UseVisualStyleBackColor = true;
+            // 
+            // lbComms
+            // 
+            this.lbComms.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.lbComms.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.lbComms.Location = new System.Drawing.Point(440, 441);
+            this.lbComms.Name = "lbComms";
+            this.lbComms.Size = new System.Drawing.Size(200, 19);
+            this.lbComms.TabIndex = 20;
+            // 
+            // healthTimer
+            // 
+            this.healthTimer.Interval = 1000;
+            this.healthTimer.Tick += new System.EventHandler(this.healthTimer_Tick);
+            // 
             // tabControl1
             // 
             this.tabControl1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
             | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
             this.tabControl1.Controls.Add(this.tpTraffic);
-            this.tabControl1.Location = new System.Drawing.Point(12, 40);
+            this.tabControl1.Controls.Add(this.ldmScanPanel1);
+            this.tabControl1.Location = new System.Drawing.Point(12, 70);
             this.tabControl1.Name = "tabControl1";
             this.tabControl1.SelectedIndex = 0;
-            this.tabControl1.Size = new System.Drawing.Size(616, 364);
+            this.tabControl1.Size = new System.Drawing.Size(616, 334);
             this.tabControl1.TabIndex = 6;
             // 
             // tpTraffic
@@ -116,7 +245,7 @@ namespace CanMonitor
             this.tpTraffic.Location = new System.Drawing.Point(4, 22);
             this.tpTraffic.Name = "tpTraffic";
             this.tpTraffic.Padding = new System.Windows.Forms.Padding(3);
-            this.tpTraffic.Size = new System.Drawing.Size(608, 338);
+            this.tpTraffic.Size = new System.Drawing.Size(608, 308);
             this.tpTraffic.TabIndex = 0;
             this.tpTraffic.Text = "Traffic";
             this.tpTraffic.UseVisualStyleBackColor = true;
@@ -127,7 +256,7 @@ namespace CanMonitor
             this.lbxTraffic.IntegralHeight = false;
             this.lbxTraffic.Location = new System.Drawing.Point(3, 3);
             this.lbxTraffic.Name = "lbxTraffic";
-            this.lbxTraffic.Size = new System.Drawing.Size(602, 332);
+            this.lbxTraffic.Size = new System.Drawing.Size(602, 302);
             this.lbxTraffic.TabIndex = 0;
             // 
             // tbFrame
@@ -156,7 +285,7 @@ namespace CanMonitor
             this.lbStatus.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.lbStatus.Location = new System.Drawing.Point(0, 441);
             this.lbStatus.Name = "lbStatus";
-            this.lbStatus.Size = new System.Drawing.Size(640, 19);
+            this.lbStatus.Size = new System.Drawing.Size(440, 19);
             this.lbStatus.TabIndex = 9;
             this.lbStatus.Text = "Idle";
             // 
@@ -166,6 +295,17 @@ namespace CanMonitor
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(640, 460);
+            this.Controls.Add(this.lbComms);
+            this.Controls.Add(this.tbMaxMin);
+            this.Controls.Add(this.lbMaxMin);
+            this.Controls.Add(this.tbQualifier);
+            this.Controls.Add(this.lbQualifier);
+            this.Controls.Add(this.lbGrossNet);
+            this.Controls.Add(this.tbWeight);
+            this.Controls.Add(this.lbWeight);
+            this.Controls.Add(this.nudSubAddr);
+            this.Controls.Add(this.lbSubAddr);
+            this.Controls.Add(this.cbNodeGuard);
             this.Controls.Add(this.lbStatus);
             this.Controls.Add(this.btSend);
             this.Controls.Add(this.tbFrame);
@@ -182,6 +322,7 @@ namespace CanMonitor
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CanMonitorForm_FormClosing);
             this.tabControl1.ResumeLayout(false);
             this.tpTraffic.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.nudSubAddr)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -201,5 +342,18 @@ namespace CanMonitor
         internal System.Windows.Forms.TextBox tbFrame;
         internal System.Windows.Forms.Button btSend;
         internal System.Windows.Forms.Label lbStatus;
+        internal System.Windows.Forms.CheckBox cbNodeGuard;
+        private System.Windows.Forms.Label lbSubAddr;
+        internal System.Windows.Forms.NumericUpDown nudSubAddr;
+        private System.Windows.Forms.Label lbWeight;
+        internal System.Windows.Forms.TextBox tbWeight;
+        internal System.Windows.Forms.Label lbGrossNet;
+        private System.Windows.Forms.Label lbQualifier;
+        internal System.Windows.Forms.TextBox tbQualifier;
+        private System.Windows.Forms.Label lbMaxMin;
+        internal System.Windows.Forms.TextBox tbMaxMin;
+        internal LdmScanPanel ldmScanPanel1;
+        internal System.Windows.Forms.Label lbComms;
+        private System.Windows.Forms.Timer healthTimer;
     }
 }

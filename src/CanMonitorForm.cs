@@ -1,7 +1,8 @@
 /*
  * The main window. It hands its speed and address boxes to CCANmonitor, starts the CAN channel
  * once the window is shown, lists every frame that the bus carries or that the window sends, and
- * sends NMT start and stop and frames typed in as text.
+ * sends NMT start and stop and frames typed in as text. It shows the live weight of the selected
+ * node and sub-address, the LDM items' weights, and whether the node answers node guarding.
  */
 using System;
 using System.Globalization;
@@ -16,6 +17,8 @@ namespace CanMonitor
         #region Fields
         internal CCANmonitor Can;
         private CanMonitorState state = CanMonitorState.Idle;
+        private MaxMin maxMin = new MaxMin();
+        private int lastNmtCount;
         #endregion
 
         #region Constructor
@@ -27,6 +30,8 @@ namespace CanMonitor
             this.Can.OnNmtdata += new CanNmtEvent(this.Can_OnFrame);
             this.Can.OnPDOdata += new CanPDOEvent(this.Can_OnFrame);
             this.Can.OnSDOdata += new CanSDOEvent(this.Can_OnFrame);
+            this.Can.OnPDOdata += new CanPDOEvent(this.Can_OnPDO);
+            this.cbxCanAddr.SelectedIndexChanged += new EventHandler(this.cbxCanAddr_SelectedIndexChanged);
         }
         #endregion
 
@@ -44,7 +49,9 @@ namespace CanMonitor
         {
             this.Can.Startup();
             this.Can.SendNMTStart();
+            this.cbNodeGuard.Checked = this.Can.NodeGuardTime > 0;
             SetState(CanMonitorState.Running);
+            this.healthTimer.Start();
         }
 
         private void CanMonitorForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -77,18 +84,86 @@ namespace CanMonitor
             SetState(CanMonitorState.Stopped);
         }
 
+        private void nudSubAddr_ValueChanged(object sender, EventArgs e)
+        {
+            this.Can.SubAddr = (byte)this.nudSubAddr.Value;
+        }
+
+        private void cbxCanAddr_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            this.maxMin = new MaxMin();
+        }
+
         /// <summary>
-        /// Frames arrive on the CAN timer threads, so the list is filled on the window's thread.
+        /// Startup turns guarding on itself, at a slightly shorter interval, and the box only
+        /// shows that while the state is still Initializing.
         /// </summary>
-        private void Can_OnFrame(object sender, CanOpenFrame CANdata)
+        private void cbNodeGuard_CheckedChanged(object sender, EventArgs e)
+        {
+            if (!this.cbNodeGuard.Checked)
+            {
+                this.Can.StopNodeGuard();
+            }
+            else if (this.state != CanMonitorState.Initializing)
+            {
+                this.Can.StartNodeGuard(this.Can.NodeGuardTime);
+            }
+        }
+
+        /// <summary>
+        /// Once a second: the node answers while node guarding moves the NMT counter.
+        /// </summary>
+        private void healthTimer_Tick(object sender, EventArgs e)
+        {
+            int count = this.Can.NmtCount;
+            this.lbComms.Text = "NMT " + count.ToString() + (count != this.lastNmtCount ? ", node answering" : ", silent");
+            this.lastNmtCount = count;
+        }
+
+        /// <summary>
+        /// Frames arrive on the CAN timer threads, so the window is updated on its own thread.
+        /// </summary>
+        private void Post(StartEvent job)
         {
             try
             {
-                BeginInvoke(new StartEvent(delegate { this.lbxTraffic.Items.Add(CANdata.ToString()); }));
+                BeginInvoke(job);
             }
             catch (InvalidOperationException)
             {
                 // the window is closing and has no handle left
+            }
+        }
+
+        private void Can_OnFrame(object sender, CanOpenFrame CANdata)
+        {
+            Post(delegate { this.lbxTraffic.Items.Add(CANdata.ToString()); });
+        }
+
+        private void Can_OnPDO(object sender, CanOpenPDO PDOdata)
+        {
+            Post(delegate { ShowWeight(PDOdata); });
+        }
+
+        /// <summary>
+        /// Shows the weight of the selected node's sub-address, and the weight of each LDM.
+        /// </summary>
+        private void ShowWeight(CanOpenPDO PDO)
+        {
+            string text = this.Can.DataModeFloat ? PDO.fValue.ToString() : PDO.iValue.ToString();
+            if (PDO.Source < 16)
+            {
+                this.ldmScanPanel1[PDO.Source].NetWeight = text;
+                this.ldmScanPanel1[PDO.Source].Qualifier = PDO.Qualifier.ToString("X4");
+            }
+            if (PDO.CanAddr == this.Can.CanAddr && PDO.Source == this.Can.SubAddr)
+            {
+                this.tbWeight.Text = text;
+                this.lbGrossNet.Text = this.Can.DataModeGross ? "Gross" : "Net";
+                this.tbQualifier.Text = PDO.Qualifier.ToString("X4");
+                // the value as shown, so that a float's min and max read as its weight does
+                this.maxMin.Add(double.Parse(text));
+                this.tbMaxMin.Text = this.maxMin.ToString();
             }
         }
 
