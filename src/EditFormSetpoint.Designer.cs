@@ -54,6 +54,7 @@ namespace CanMonitor
             this.bt0.Text = "0";
             this.toolTip1.SetToolTip(this.bt0, "Re-Read Setpoint 0");
             this.bt0.UseVisualStyleBackColor = true;
+            this.bt0.Click += new System.EventHandler(this.btReRead_Click);
             // 
             // bt1
             // 
@@ -64,6 +65,7 @@ namespace CanMonitor
             this.bt1.Text = "1";
             this.toolTip1.SetToolTip(this.bt1, "Re-Read Setpoint 1");
             this.bt1.UseVisualStyleBackColor = true;
+            this.bt1.Click += new System.EventHandler(this.btReRead_Click);
             // 
             // bt2
             // 
@@ -74,6 +76,7 @@ namespace CanMonitor
             this.bt2.Text = "2";
             this.toolTip1.SetToolTip(this.bt2, "Re-Read Setpoint 2");
             this.bt2.UseVisualStyleBackColor = true;
+            this.bt2.Click += new System.EventHandler(this.btReRead_Click);
             // 
             // bt3
             // 
@@ -84,6 +87,7 @@ namespace CanMonitor
             this.bt3.Text = "3";
             this.toolTip1.SetToolTip(this.bt3, "Re-Read Setpoint 3");
             this.bt3.UseVisualStyleBackColor = true;
+            this.bt3.Click += new System.EventHandler(this.btReRead_Click);
             // 
             // btSetpoint
             // 
