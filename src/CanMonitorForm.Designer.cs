@@ -54,9 +54,17 @@ namespace CanMonitor
             this.ldmScanPanel1 = new LdmScanPanel();
             this.lbComms = new System.Windows.Forms.Label();
             this.healthTimer = new System.Windows.Forms.Timer(this.components);
+            this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
+            this.tpFunctions = new System.Windows.Forms.TabPage();
+            this.functionButtonPanel1 = new FunctionButtonPanel();
+            this.tpTree = new System.Windows.Forms.TabPage();
+            this.tvParameters = new System.Windows.Forms.TreeView();
+            this.tbParameter = new System.Windows.Forms.TextBox();
             ((System.ComponentModel.ISupportInitialize)(this.nudSubAddr)).BeginInit();
             this.tabControl1.SuspendLayout();
             this.tpTraffic.SuspendLayout();
+            this.tpFunctions.SuspendLayout();
+            this.tpTree.SuspendLayout();
             this.SuspendLayout();
             // 
             // lbCanSpeed
@@ -226,13 +234,55 @@ namespace CanMonitor
             this.healthTimer.Interval = 1000;
             this.healthTimer.Tick += new System.EventHandler(this.healthTimer_Tick);
             // 
+            // tpFunctions
+            // 
+            this.tpFunctions.Controls.Add(this.functionButtonPanel1);
+            this.tpFunctions.Name = "tpFunctions";
+            this.tpFunctions.Padding = new System.Windows.Forms.Padding(3);
+            this.tpFunctions.Text = "Functions";
+            this.tpFunctions.UseVisualStyleBackColor = true;
+            // 
+            // functionButtonPanel1
+            // 
+            this.functionButtonPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.functionButtonPanel1.Name = "functionButtonPanel1";
+            this.functionButtonPanel1.FunctionClicked += new System.EventHandler(this.functionButtonPanel1_FunctionClicked);
+            // 
+            // tpTree
+            // 
+            this.tpTree.Controls.Add(this.tbParameter);
+            this.tpTree.Controls.Add(this.tvParameters);
+            this.tpTree.Name = "tpTree";
+            this.tpTree.Padding = new System.Windows.Forms.Padding(3);
+            this.tpTree.Text = "Tree";
+            this.tpTree.UseVisualStyleBackColor = true;
+            // 
+            // tvParameters
+            // 
+            this.tvParameters.Dock = System.Windows.Forms.DockStyle.Left;
+            this.tvParameters.HideSelection = false;
+            this.tvParameters.Name = "tvParameters";
+            this.tvParameters.Size = new System.Drawing.Size(300, 302);
+            this.tvParameters.TabIndex = 0;
+            this.tvParameters.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.tvParameters_AfterSelect);
+            // 
+            // tbParameter
+            // 
+            this.tbParameter.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tbParameter.Multiline = true;
+            this.tbParameter.Name = "tbParameter";
+            this.tbParameter.ReadOnly = true;
+            this.tbParameter.TabIndex = 1;
+            // 
             // tabControl1
             // 
             this.tabControl1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
             | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
             this.tabControl1.Controls.Add(this.tpTraffic);
+            this.tabControl1.Controls.Add(this.tpFunctions);
             this.tabControl1.Controls.Add(this.ldmScanPanel1);
+            this.tabControl1.Controls.Add(this.tpTree);
             this.tabControl1.Location = new System.Drawing.Point(12, 70);
             this.tabControl1.Name = "tabControl1";
             this.tabControl1.SelectedIndex = 0;
@@ -322,6 +372,9 @@ namespace CanMonitor
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CanMonitorForm_FormClosing);
             this.tabControl1.ResumeLayout(false);
             this.tpTraffic.ResumeLayout(false);
+            this.tpFunctions.ResumeLayout(false);
+            this.tpTree.ResumeLayout(false);
+            this.tpTree.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.nudSubAddr)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -355,5 +408,11 @@ namespace CanMonitor
         internal LdmScanPanel ldmScanPanel1;
         internal System.Windows.Forms.Label lbComms;
         private System.Windows.Forms.Timer healthTimer;
+        private System.Windows.Forms.ToolTip toolTip1;
+        internal System.Windows.Forms.TabPage tpFunctions;
+        internal FunctionButtonPanel functionButtonPanel1;
+        internal System.Windows.Forms.TabPage tpTree;
+        internal System.Windows.Forms.TreeView tvParameters;
+        internal System.Windows.Forms.TextBox tbParameter;
     }
 }
