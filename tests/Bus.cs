@@ -1,6 +1,6 @@
 /*
- * Starts the main window as the program does, on a bus file of its own, and pumps its messages
- * until what a test waits for has happened.
+ * Starts the main window as the program does, on a bus file of its own and the shipped
+ * configuration, and pumps its messages until what a test waits for has happened.
  */
 using System;
 using System.Collections.Generic;
@@ -24,14 +24,34 @@ namespace CanMonitor.Tests
         static readonly List<CanMonitorForm> opened = new List<CanMonitorForm>();
 
         /// <summary>
-        /// The shipped bus file with extra lines after it (a later object line wins), written to a
-        /// new file so that the stand-in reads it afresh.
+        /// Configuration reads LocalApplicationData\SelreTra\CanMonitor.conf, which Mono finds
+        /// under XDG_DATA_HOME.
+        /// </summary>
+        static Bus()
+        {
+            string data = Path.Combine(Path.GetTempPath(), "canmonitor-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(data, "SelreTra"));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CanMonitor.conf"), Path.Combine(data, "SelreTra", "CanMonitor.conf"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
+        }
+
+        /// <summary>
+        /// Closes the window of the test before, and starts one on the shipped bus file with extra
+        /// lines after it (a later object line wins), written to a new file so that the stand-in
+        /// reads it afresh.
         /// </summary>
         public static CanMonitorForm Start(params string[] extraLines)
         {
             string file = Path.Combine(Path.GetTempPath(), "bus-" + Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllLines(file, File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "bus.txt")).Concat(extraLines));
             Environment.SetEnvironmentVariable("PCAN_STUB_BUS", file);
+            foreach (CanMonitorForm previous in opened)
+            {
+                if (!previous.IsDisposed)
+                {
+                    previous.Close();
+                }
+            }
             CanMonitorForm form = new CanMonitorForm();
             opened.Add(form);
             form.Show();

@@ -14,7 +14,6 @@ namespace CanMonitor.Tests
             CanMonitorForm form = Bus.Start("100C.00=00000000");
             Assert.Equal("Running   Node guard time 0 ms, life time factor 3, heartbeat time 2000 ms", form.lbStatus.Text);
             Bus.Until(() => Bus.Traffic(form).Contains(WeightPdo) && Bus.Traffic(form).Contains("081,00,00,00,00,00,00,00,00"));
-            form.Close();
         }
 
         [Fact]
@@ -29,7 +28,6 @@ namespace CanMonitor.Tests
             form.btStart.PerformClick();
             Assert.StartsWith("Running", form.lbStatus.Text);
             Bus.Until(() => Bus.Traffic(form).Contains(WeightPdo));
-            form.Close();
         }
 
         [Fact]
@@ -43,7 +41,6 @@ namespace CanMonitor.Tests
             Assert.Empty(form.lbxTraffic.Items);
             form.cbxCanAddr.SelectedIndex = 1;
             Bus.Until(() => Bus.Traffic(form).Contains(WeightPdo));
-            form.Close();
         }
 
         [Fact]
@@ -58,7 +55,6 @@ namespace CanMonitor.Tests
             Assert.True(form.Can.ReadSDO(0x100D, 0).Error);
             form.cbxCanSpeed.SelectedIndex = 1;
             Assert.False(form.Can.ReadSDO(0x100D, 0).Error);
-            form.Close();
         }
 
         [Fact]
@@ -71,7 +67,6 @@ namespace CanMonitor.Tests
             form.btSend.PerformClick();
             Assert.Equal("Sent 000,01,01", form.lbxTraffic.Items[0]);
             Bus.Until(() => Bus.Traffic(form).Contains(WeightPdo));
-            form.Close();
         }
 
         [Fact]
@@ -85,7 +80,6 @@ namespace CanMonitor.Tests
                 Dialogs.Expect(form.btSend.PerformClick);
                 Assert.Empty(form.lbxTraffic.Items);
             }
-            form.Close();
         }
     }
 }

@@ -19,7 +19,6 @@ namespace CanMonitor.Tests
             form.cbxCanAddr.SelectedIndex = 3;
             form.cbxCanAddr.SelectedIndex = 1;
             Bus.Until(() => form.tbMaxMin.Text == "-25,-25,1");
-            form.Close();
         }
 
         [Fact]
@@ -28,7 +27,6 @@ namespace CanMonitor.Tests
             CanMonitorForm form = Bus.Start("1A00.01=21000120");
             Bus.Until(() => form.tbMaxMin.Text == "1092616192,1093664768,2");
             Assert.Equal(new[] { "1093664768", "Gross" }, new[] { form.tbWeight.Text, form.lbGrossNet.Text });
-            form.Close();
         }
 
         [Fact]
@@ -42,7 +40,6 @@ namespace CanMonitor.Tests
             {
                 Assert.Equal("", form.ldmScanPanel1[i].NetWeight + form.ldmScanPanel1[i].Qualifier);
             }
-            form.Close();
         }
 
         [Fact]
@@ -57,7 +54,6 @@ namespace CanMonitor.Tests
             Bus.Until(() => form.lbComms.Text.EndsWith("node answering"));
             form.cbxCanAddr.SelectedIndex = 3;
             Bus.Until(() => form.lbComms.Text.EndsWith("silent"));
-            form.Close();
         }
     }
 }
