@@ -55,7 +55,7 @@ namespace Peak.Can.Basic
         private static byte nodeState;
         private static byte toggle;
 
-        public static TPCANStatus Initialize(ushort Channel, TPCANBaudrate Btr0Btr1)
+        public static TPCANStatus Initialize(ushort Channel, TPCANBaudrate Baudrate)
         {
             lock (busLock)
             {
@@ -64,7 +64,7 @@ namespace Peak.Can.Basic
                 {
                     LoadBus(file);
                 }
-                channelRate = Btr0Btr1;
+                channelRate = Baudrate;
                 received.Clear();
                 return TPCANStatus.PCAN_ERROR_OK;
             }
