@@ -36,9 +36,20 @@ namespace CanMonitor.Tests
         }
 
         /// <summary>
+        /// The frames that the shipped bus file puts on the bus each time the node starts, as the
+        /// traffic list shows them.
+        /// </summary>
+        public static readonly string[] StartFrames =
+        {
+            "181,41200000,0010,00", "181,41480000,0011,01", "181,C1C80000,0012,02",
+            "181,41300000,0010,00", "181,42F68000,0020,05", "081,00,00,00,00,00,00,00,00"
+        };
+
+        /// <summary>
         /// Closes the window of the test before, and starts one on the shipped bus file with extra
         /// lines after it (a later object line wins), written to a new file so that the stand-in
-        /// reads it afresh.
+        /// reads it afresh. It returns once the node's start frames are listed, so that none of
+        /// them reaches the list after a test has cleared it.
         /// </summary>
         public static CanMonitorForm Start(params string[] extraLines)
         {
@@ -55,14 +66,18 @@ namespace CanMonitor.Tests
             CanMonitorForm form = new CanMonitorForm();
             opened.Add(form);
             form.Show();
-            Until(() => form.lbStatus.Text.StartsWith("Running"));
+            Until(() => form.lbStatus.Text.StartsWith("Running") && StartFrames.All(Traffic(form).Contains));
             return form;
         }
 
+        /// <summary>
+        /// Pumps until the condition holds. The slowest step waits two ticks of the once-a-second
+        /// health timer, and the limit lies well beyond that, for a loaded machine.
+        /// </summary>
         public static void Until(Func<bool> condition)
         {
             Stopwatch sw = Stopwatch.StartNew();
-            while (!condition() && sw.ElapsedMilliseconds < 5000)
+            while (!condition() && sw.ElapsedMilliseconds < 20000)
             {
                 Application.DoEvents();
                 Thread.Sleep(10);
