@@ -502,8 +502,12 @@ namespace CanMonitor
                 }
                 else
                 {
-                    CurrentSDO = null;  // abandon the conversation! Release the queue
-                    TxQueue.Clear();
+                    lock (this.thisLock)
+                    {
+                        CurrentSDO = null;  // abandon the conversation! Release the queue
+                        TxQueue.Clear();
+                        SDOEvent.Reset();   // drop a reply that came in after the wait
+                    }
                     result = frame;
                     result.SetError();
                 }
@@ -535,6 +539,12 @@ namespace CanMonitor
                 }
                 else
                 {
+                    lock (this.thisLock)
+                    {
+                        CurrentSDO = null;  // abandon the conversation! Release the queue
+                        TxQueue.Clear();
+                        SDOEvent.Reset();   // drop a reply that came in after the wait
+                    }
                     result = frame;
                     result.SetError();
                 }
@@ -567,6 +577,12 @@ namespace CanMonitor
                 }
                 else
                 {
+                    lock (this.thisLock)
+                    {
+                        CurrentSDO = null;  // abandon the conversation! Release the queue
+                        TxQueue.Clear();
+                        SDOEvent.Reset();   // drop a reply that came in after the wait
+                    }
                     result = frame;
                     result.SetError();
                 }
@@ -599,6 +615,12 @@ namespace CanMonitor
                 }
                 else
                 {
+                    lock (this.thisLock)
+                    {
+                        CurrentSDO = null;  // abandon the conversation! Release the queue
+                        TxQueue.Clear();
+                        SDOEvent.Reset();   // drop a reply that came in after the wait
+                    }
                     result = frame;
                     result.SetError();
                 }
@@ -795,16 +817,19 @@ namespace CanMonitor
         /// <param name="SDO">b</param>
         private void CANopenReaderSDO(CanOpenSDO SDO)
         {
-            if (CurrentSDO != null)
+            lock (this.thisLock)
             {
-                CurrentSDO.CANCallBack.Invoke(SDO);   // invoke the thread event driven send function
-            }
-            else
-            {
-                // not expecting a response - clean this up
-                if (OnSDOdata != null)
+                if (CurrentSDO != null)
                 {
-                    OnSDOdata(this, SDO);
+                    CurrentSDO.CANCallBack.Invoke(SDO);   // invoke the thread event driven send function
+                }
+                else
+                {
+                    // not expecting a response - clean this up
+                    if (OnSDOdata != null)
+                    {
+                        OnSDOdata(this, SDO);
+                    }
                 }
             }
         }

@@ -53,6 +53,7 @@ namespace CanMonitor.Tests
             Bus.Wait(200);
             Assert.Empty(form.lbxTraffic.Items);
             Assert.True(form.Can.ReadSDO(0x100D, 0).Error);
+            Assert.True(form.Can.WriteSDO(new SDOIndex(0x2200, 1)).Error);
             form.cbxCanSpeed.SelectedIndex = 1;
             Assert.False(form.Can.ReadSDO(0x100D, 0).Error);
         }
