@@ -363,6 +363,7 @@ namespace CanMonitor
         {
             byte[] none = new byte[0]; 
             TPCANMsg msg = mkTPCANMsg((ushort)(0x700 + this.canAddr), none);
+            msg.MSGTYPE = TPCANMessageType.PCAN_MESSAGE_RTR;    // a remote request, which the node answers
             lock (this.thisLock)
             {
                 PCANBasic.Write(PCANBasic.PCAN_USBBUS1, ref msg);

@@ -8,8 +8,8 @@
  *   IIII.SS=VVVVVVVV      an object of the node's dictionary: index, subindex, 32-bit value
  *   III,B0,B1,...         a frame that goes onto the bus each time NMT starts the node
  * The node answers NMT start and stop, SDO reads (0x40) and writes (0x23) sent to it on
- * 0x580+node or 0x600+node, and node guard requests on 0x700+node. Its answers, and the frames
- * above, wait in the receive queue until Read hands them out.
+ * 0x580+node or 0x600+node, and node guard remote requests on 0x700+node. Its answers, and the
+ * frames above, wait in the receive queue until Read hands them out.
  */
 using System;
 using System.Collections.Generic;
@@ -156,7 +156,7 @@ namespace Peak.Can.Basic
                 BitConverter.GetBytes(value).CopyTo(reply, 4);
                 received.Enqueue(Frame(0x580u + node, reply));
             }
-            else if (msg.ID == 0x700u + node && msg.LEN == 0)
+            else if (msg.ID == 0x700u + node && msg.MSGTYPE == TPCANMessageType.PCAN_MESSAGE_RTR)
             {
                 received.Enqueue(Frame(msg.ID, new byte[] { (byte)(nodeState | toggle) }));
                 toggle ^= 0x80;
