@@ -150,7 +150,7 @@ namespace CanMonitor
             this.cbxCanSpeed.SelectedIndexChanged += new EventHandler(cbxCanSpeed_SelectedIndexChanged);
             this.cbxCanAddr = cbxCanAddr;
             this.cbxCanAddr.Items.Clear();
-            for (i = 0; i < 0x7F; i++)
+            for (i = 0; i <= 0x7F; i++)
             {
                 this.cbxCanAddr.Items.Add(i);
             };
