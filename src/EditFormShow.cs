@@ -1,8 +1,8 @@
 /*
  * Shows one controller parameter in a modeless window and re-reads it over SDO once per second.
- * Show stores the parameter, fills the box with one immediate read and starts the timer. Each tick
- * formats the value by its index group, and any failed read or exception stops the timer. OK and
- * FormClosing also stop it, so no tick runs on a closed form.
+ * Show stores the parameter, starts the timer and fills the box with one immediate read. Each tick
+ * formats the value by its index group, and any failed read or exception stops the timer, the
+ * immediate read's too. OK and FormClosing also stop it, so no tick runs on a closed form.
  */
 using System;
 using System.Windows.Forms;
@@ -112,9 +112,13 @@ namespace CanMonitor
             this.Text = this.btParams.Name + " " + this.btParams.GetSDOIndex(this.Can.SubAddr).ToString();
             // One read runs at once, so the box is filled before the window appears rather than
             // after the first one-second tick.
-            UpdateTimer_Tick(null, null);
             this.UpdateTimer.Start();
-            base.Show();
+            UpdateTimer_Tick(null, null);
+            // An exception in that read has closed, and so disposed, the form before it was shown.
+            if (!this.IsDisposed)
+            {
+                base.Show();
+            }
         }
     }
 }
