@@ -228,7 +228,7 @@ namespace CanMonitor
                     // Example "TPDO1,FF": pos is 1 and the comma is at 5, so SubIndex holds the
                     // PDO number 1 and DataPattern becomes 0xFF. Without a comma after the number,
                     // both keep 0.
-                    if (pos > 0)
+                    if (pos >= 0)
                     {
                         int pos1 = paramItem.InnerText.IndexOf(",");
                         if (pos1 > pos + 3)
