@@ -126,10 +126,10 @@ namespace CanMonitor
         public SDOIndex GetSDOIndex(int SubAddr)
         {
             SDOIndex sdoi;
-            // Indices from 0x2100 up to, but not including, 12 << 10 = 0x3000 are offset by
+            // Indices from 0x2100 up to, but not including, 0x3000 are offset by
             // SubAddr. For example, Index 0x2100 with SubAddr 3 gives 0x2103, while any other
             // index is returned unchanged.
-            if (_Index >= 0x2100 && _Index < (12 << 10))
+            if (_Index >= 0x2100 && _Index < 0x3000)
             {
                 sdoi = new SDOIndex((ushort)(_Index + SubAddr), _SubIndex);
             }
