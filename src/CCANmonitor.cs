@@ -76,7 +76,7 @@ namespace CanMonitor
         /// <summary>
         /// Weight mapping read from the instrument.
         /// </summary>
-        private int WeightMap = (int)0x20000220;
+        private int WeightMap = 0x20000220;
         
         /// <summary>
         /// Heartbeat time, in ms.
@@ -1018,7 +1018,7 @@ namespace CanMonitor
         public CanOpenPDO(TPCANMsg CanMsg) : base(CanMsg) 
         {
             this.PDOValue._fval = 0;
-            this.PDOValue._ival = this.canMsg.DATA[0] + ((int)this.canMsg.DATA[1] << 8) + ((int)this.canMsg.DATA[2] << 16) + ((int)this.canMsg.DATA[3] << 24); // LITTLE ENDIAN default
+            this.PDOValue._ival = this.canMsg.DATA[0] + (this.canMsg.DATA[1] << 8) + (this.canMsg.DATA[2] << 16) + (this.canMsg.DATA[3] << 24); // LITTLE ENDIAN default
         }
 
         /// <summary>
@@ -1065,7 +1065,7 @@ namespace CanMonitor
         /// </summary>
         public ushort Qualifier
         {
-            get { return (ushort)((int)this.canMsg.DATA[4] + ((int)this.canMsg.DATA[5] << 8)); }
+            get { return (ushort)(this.canMsg.DATA[4] + (this.canMsg.DATA[5] << 8)); }
         }
 
         /// <summary>
@@ -1073,7 +1073,7 @@ namespace CanMonitor
         /// </summary>
         public ushort QualifierR
         {
-            get { return (ushort)((int)this.canMsg.DATA[5] + ((int)this.canMsg.DATA[4] << 8)); }
+            get { return (ushort)(this.canMsg.DATA[5] + (this.canMsg.DATA[4] << 8)); }
         }
 
         /// <summary>
@@ -1131,8 +1131,8 @@ namespace CanMonitor
                 }
             }
             this.PDOValue._fval = 0;
-            this.PDOValue._ival = this.canMsg.DATA[4] + ((int)this.canMsg.DATA[5] << 8) + ((int)this.canMsg.DATA[6] << 16) + ((int)this.canMsg.DATA[7] << 24); // LITTLE ENDIAN default
-            this.SDOindex = new CanMonitor.SDOIndex((ushort)(this.canMsg.DATA[1] + ((int)this.canMsg.DATA[2] << 8)), this.canMsg.DATA[3]);
+            this.PDOValue._ival = this.canMsg.DATA[4] + (this.canMsg.DATA[5] << 8) + (this.canMsg.DATA[6] << 16) + (this.canMsg.DATA[7] << 24); // LITTLE ENDIAN default
+            this.SDOindex = new CanMonitor.SDOIndex((ushort)(this.canMsg.DATA[1] + (this.canMsg.DATA[2] << 8)), this.canMsg.DATA[3]);
         }
 
         /// <summary>
