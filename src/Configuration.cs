@@ -10,7 +10,6 @@ using System.Linq;
 using System.Text;
 using System.Xml;
 using System.IO;
-using System.Windows.Forms;
 
 
 namespace CanMonitor
@@ -24,15 +23,10 @@ namespace CanMonitor
         {
             get
             {
-                String[] FileName;
-                String path, tmps;
+                String path;
                 StringBuilder sb;
                 DirectoryInfo di;
                 StringBuilder sb1;
-
-                FileName = Application.ExecutablePath.Split('\\');
-                tmps = FileName[FileName.Length - 1];
-                FileName = tmps.Split('.');
 
                 // The file is read only on the first access. Later reads return the cached root
                 // even if the file has since changed on disk.
