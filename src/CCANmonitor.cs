@@ -1111,7 +1111,7 @@ namespace CanMonitor
     {
         private CanMonitor.SDOIndex SDOindex;
 
-        private CanMonitor.UValue PDOValue;
+        private CanMonitor.UValue SDOValue;
 
         public CCANCallBack CANCallBack;
 
@@ -1130,8 +1130,8 @@ namespace CanMonitor
                     CanMsg.DATA[i] = 0;
                 }
             }
-            this.PDOValue._fval = 0;
-            this.PDOValue._ival = this.canMsg.DATA[4] + (this.canMsg.DATA[5] << 8) + (this.canMsg.DATA[6] << 16) + (this.canMsg.DATA[7] << 24); // LITTLE ENDIAN default
+            this.SDOValue._fval = 0;
+            this.SDOValue._ival = this.canMsg.DATA[4] + (this.canMsg.DATA[5] << 8) + (this.canMsg.DATA[6] << 16) + (this.canMsg.DATA[7] << 24); // LITTLE ENDIAN default
             this.SDOindex = new CanMonitor.SDOIndex((ushort)(this.canMsg.DATA[1] + (this.canMsg.DATA[2] << 8)), this.canMsg.DATA[3]);
         }
 
@@ -1143,8 +1143,8 @@ namespace CanMonitor
         public CanOpenSDO(int CanAddr, SDOIndex index)
             : base(CanOpenFrameType.TSDO, CanAddr)
         {
-            this.PDOValue._fval = 0;
-            this.PDOValue._ival = 0;
+            this.SDOValue._fval = 0;
+            this.SDOValue._ival = 0;
             makeSDO(0x40, index);
         }
 
@@ -1157,8 +1157,8 @@ namespace CanMonitor
         public CanOpenSDO(int CanAddr, SDOIndex index, float Data)
             : base(CanOpenFrameType.TSDO, CanAddr)
         {
-            this.PDOValue._ival = 0;
-            this.PDOValue._fval = Data;
+            this.SDOValue._ival = 0;
+            this.SDOValue._fval = Data;
             makeSDO(0x23, index);
         }
 
@@ -1171,8 +1171,8 @@ namespace CanMonitor
         public CanOpenSDO(int CanAddr, SDOIndex index, int Data)
             : base(CanOpenFrameType.TSDO, CanAddr)
         {
-            this.PDOValue._fval = 0;
-            this.PDOValue._ival = Data;
+            this.SDOValue._fval = 0;
+            this.SDOValue._ival = Data;
             makeSDO(0x23, index);
         }
         /// <summary>
@@ -1188,10 +1188,10 @@ namespace CanMonitor
             this.canMsg.DATA[1] = (byte)(index.Index & 0xFF);
             this.canMsg.DATA[2] = (byte)((index.Index >> 8) & 0xFF);
             this.canMsg.DATA[3] = index.SubIndex;
-            this.canMsg.DATA[4] = (byte)(this.PDOValue._ival & 0xFF);
-            this.canMsg.DATA[5] = (byte)((this.PDOValue._ival >> 8) & 0xFF);
-            this.canMsg.DATA[6] = (byte)((this.PDOValue._ival >> 16) & 0xFF);
-            this.canMsg.DATA[7] = (byte)((this.PDOValue._ival >> 24) & 0xFF);
+            this.canMsg.DATA[4] = (byte)(this.SDOValue._ival & 0xFF);
+            this.canMsg.DATA[5] = (byte)((this.SDOValue._ival >> 8) & 0xFF);
+            this.canMsg.DATA[6] = (byte)((this.SDOValue._ival >> 16) & 0xFF);
+            this.canMsg.DATA[7] = (byte)((this.SDOValue._ival >> 24) & 0xFF);
         }
 
         /// <summary>
@@ -1215,7 +1215,7 @@ namespace CanMonitor
         /// </summary>
         public int iValue
         {
-            get { return this.PDOValue._ival; }
+            get { return this.SDOValue._ival; }
         }
 
         /// <summary>
@@ -1223,7 +1223,7 @@ namespace CanMonitor
         /// </summary>
         public float fValue
         {
-            get { return this.PDOValue._fval; }
+            get { return this.SDOValue._fval; }
         }
 
         /// <summary>
@@ -1254,7 +1254,7 @@ namespace CanMonitor
                 if (!this.Error)
                 {
                     s.Append(',');
-                    s.Append(this.PDOValue._ival.ToString("X8"));
+                    s.Append(this.SDOValue._ival.ToString("X8"));
                 }
                 else
                 {
